@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EnemyCar : MonoBehaviour {
+
+    public static float EnenmyCarSpeed = .2f;
+
+	// Update is called once per frame
+	void Update () {
+        transform.Translate(Vector3.back * EnenmyCarSpeed);
+    }
+}
