@@ -41,7 +41,7 @@ public class RoadMapping : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 		// Only one tile is recycled per frame, so a fast runner can outpace the pool.
-		if (objectQueue.Peek().localPosition.x + recycleOffset < Runner.distanceTraveled)
+		if (objectQueue.Peek().localPosition.z + recycleOffset < Runner.distanceTraveled)
         {
             Recycle();
         }
