@@ -11,12 +11,10 @@ public class Powertransform : MonoBehaviour {
 	void Update () {
         transform.Translate(Vector3.back * TileManager.Tilespeed);
 
-        // The cutoff is -10, much closer than a tile's -100, and removing this object also lowers
-        // the road count.
+        // The cutoff is -10, much closer than a tile's -100.
         if (gameObject.transform.position.z < -10)
         {
             Destroy(gameObject);
-            TileManager.countRoad--;
         }
     }
 }
