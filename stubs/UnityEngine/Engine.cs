@@ -16,8 +16,8 @@ namespace UnityEngine
         public static string[] levels;
         public static Action<int> layOut;
         public static int loadedLevel;
-        public static int? requested;
-        public static long frame;
+        internal static int? requested;
+        internal static long frame;
         public static HashSet<KeyCode> keys = new HashSet<KeyCode>();
         public static Vector3 acceleration;
         public static string openedUrl;
@@ -128,7 +128,7 @@ namespace UnityEngine
         }
 
         // Runs the routine up to its next yield; after WaitForSeconds(t) it goes on in the first frame
-        // at least t later, after anything else in the next frame.
+        // at least t later, after any other yield in the next frame.
         internal static void Run(MonoBehaviour owner, IEnumerator routine)
         {
             if (!owner.gameObject.destroyed && routine.MoveNext())
