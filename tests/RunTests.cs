@@ -19,17 +19,17 @@ public class RunTests
     }
 
     // Statics start afresh, as at a launch; then the menu's Play and the scene's first frame.
-    static string Play()
+    static void Play()
     {
         EnemyCar.EnenmyCarSpeed = .2f;
         Host.Start();
-        return Do("click PlayClick", "frames 1");
+        Do("click PlayClick", "frames 1");
     }
 
-    static string Tap()
+    static void Tap()
     {
         Play();
-        return Do("click Texttoplay", "frames 1");
+        Do("click Texttoplay", "frames 1");
     }
 
     static string RunUntil(Func<string, bool> seen)
@@ -113,7 +113,8 @@ public class RunTests
     [Fact]
     public void BoostRaisesTheShownAndRoadSpeedWithSmokeOnlyAfterTheTap()
     {
-        string still = Do(Play(), "frames 5");
+        Play();
+        string still = Do("frames 5");
         Assert.Equal(Scene(still), Scene(Do("click ButtonDown", "frames 30")));
         string status = Do("click ButtonUP", "click Texttoplay", "click ButtonDown", "frames 60");
         Assert.Contains("| 115km/h | road 0.26 |", status);
@@ -202,8 +203,8 @@ public class RunTests
         Tap();
         Give("Shield");
         Assert.True(Shows(Do("frames 1"), "ShieldImg"));
-        string status = Do("hold RightArrow", "frames 30", "release RightArrow");
-        status = RunUntil(s => !Shows(s, "ShieldImg"));
+        Do("hold RightArrow", "frames 30", "release RightArrow");
+        string status = RunUntil(s => !Shows(s, "ShieldImg"));
         Assert.Contains("| road 0.2 | enemies 0.2 |", status);
         Assert.False(Shows(status, "Crash"));
         Assert.False(Car.GetChild(0).GetChild(0).GetComponent<Renderer>().enabled);
