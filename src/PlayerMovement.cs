@@ -278,10 +278,10 @@ public class PlayerMovement : MonoBehaviour
             {
                 score2 -= 5;
                 ScoreManager.speed = score2;
-                if (playtext.GetComponent<Text>().enabled == false)
+                if (playtext.GetComponent<Text>().enabled == false && ResumeMenu.GetComponent<Canvas>().enabled == false)
                 {
-                    // Not applied before the run starts, so the prompt screen keeps the road
-                    // still.
+                    // Not applied before the run starts or while paused, so the prompt and pause
+                    // screens keep the road still.
                     TileManager.Tilespeed = 0.2f + tilespeed1;
                 }
             }

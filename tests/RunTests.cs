@@ -251,6 +251,9 @@ public class RunTests
         Assert.Contains("| road 0.2 | enemies 0.2 |", resumed);
         Assert.True(Shows(resumed, "PauseMenu"));
         Assert.NotEqual(Scene(paused).Split(" | ")[1], Scene(resumed).Split(" | ")[1]);
+        // Paused while the shown speed still falls back from a boost.
+        paused = Do("click ButtonDown", "frames 60", "click ButtonUP", "click PauseClick", "frames 30");
+        Assert.Contains("| road 0 | enemies 0 |", paused);
     }
 
     [Fact]
