@@ -193,8 +193,8 @@ public class PlayerMovement : MonoBehaviour
             {
             }
         }
-        // -1 keeps the screen from dimming during play.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen from dimming during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Keeps the road stopped every frame after a crash, overriding any branch below that sets
         // speed.
         if (gameoverbool)
