@@ -89,7 +89,7 @@ public static class Host
         {
             ScoreManager score = UnityEngine.Object.FindObjectOfType<ScoreManager>();
             status += " | " + score.DistanceText.text + " | coins " + score.CoinText.text + " | " + score.speedtext.text
-                + " | road " + Number(TileManager.Tilespeed) + " | enemies " + Number(EnemyCar.EnenmyCarSpeed)
+                + " | road " + Number(TileManager.Tilespeed) + " | enemies " + Number(EnemyCar.EnemyCarSpeed)
                 + " | x " + Number(GameObject.Find("Player").transform.position.x)
                 + " | tiles " + GameObject.FindGameObjectsWithTag("ScenePrefab").Length
                 + " | shown: " + string.Join(" ", Engine.Live().Where(Shows).Select(o => o.name));

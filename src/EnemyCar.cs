@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class EnemyCar : MonoBehaviour {
 
-    public static float EnenmyCarSpeed = .2f;
+    public static float EnemyCarSpeed = .2f;
 
 	// Update is called once per frame
 	void Update () {
-        transform.Translate(Vector3.back * EnenmyCarSpeed);
+        transform.Translate(Vector3.back * EnemyCarSpeed);
     }
 }

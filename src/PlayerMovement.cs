@@ -78,7 +78,7 @@ public class PlayerMovement : MonoBehaviour
         GameObject.Find("Main Camera").GetComponent<AudioSource>().volume = 0;
         TileManager.Tilespeed = 0;
         playerpausebool = false;
-        EnemyCar.EnenmyCarSpeed = 0f;
+        EnemyCar.EnemyCarSpeed = 0f;
         GameObject.Find("Power Ups").GetComponent<powerup>().enabled = false;
         ResumeMenu.GetComponent<Canvas>().enabled = true;
         PauseMenu.GetComponent<Canvas>().enabled = false;
@@ -90,7 +90,7 @@ public class PlayerMovement : MonoBehaviour
     public void ResumeClick()
     {
         TileManager.Tilespeed = 0.2f;
-        EnemyCar.EnenmyCarSpeed = 0.2f;
+        EnemyCar.EnemyCarSpeed = 0.2f;
         powerup.powerupbool = true;
         ResumeMenu.GetComponent<Canvas>().enabled = false;
         PauseMenu.GetComponent<Canvas>().enabled = true;
@@ -407,7 +407,7 @@ public class PlayerMovement : MonoBehaviour
                 soundbtnoff.SetActive(false);
                 Player.GetComponent<AudioSource>().PlayOneShot(crashsound, 1);
                 MainCameraASrc.GetComponent<AudioSource>().enabled = false;
-                EnemyCar.EnenmyCarSpeed = 0;
+                EnemyCar.EnemyCarSpeed = 0;
                 // Left true so Update keeps treating the run as started, while gameoverbool holds
                 // the road at zero.
                 textbuttonclick = true;

@@ -21,7 +21,7 @@ public class RunTests
     // Statics start afresh, as at a launch; then the menu's Play and the scene's first frame.
     static void Play()
     {
-        EnemyCar.EnenmyCarSpeed = .2f;
+        EnemyCar.EnemyCarSpeed = .2f;
         Host.Start();
         Do("click PlayClick", "frames 1");
     }
