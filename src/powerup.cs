@@ -19,7 +19,7 @@ public class powerup : MonoBehaviour {
 	/// <summary>
 	/// Both prefabs appear at the same fixed position; the index is 0 or 1.
 	/// </summary>
-	void spawingpowers()
+	void spawningpowers()
     {
         int random = Random.Range(0, 2);
         Instantiate(powerups[random], new Vector3(0, 0.5f, 0), Quaternion.identity);
@@ -50,7 +50,7 @@ public class powerup : MonoBehaviour {
 
             if (coinscollection.coinMag == false)
             {
-                spawingpowers();
+                spawningpowers();
               
             
             }
