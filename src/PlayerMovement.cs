@@ -41,7 +41,7 @@ public class PlayerMovement : MonoBehaviour
     /// Accumulated speed-up added on top of the base tile speed of 0.2; grows by 0.02 per step, so
     /// after three steps the cruising speed is 0.26.
     /// </summary>
-    float tilespeed1;
+    float addedTilespeed;
     public bool speedstartdelay;
     public float tilespeed2;
     /// <summary>
@@ -55,7 +55,7 @@ public class PlayerMovement : MonoBehaviour
     float score3;
     public AudioSource MainCameraASrc;
     public GameObject soundbtnon, soundbtnoff;
-    bool textbtnclick1, powerbool;
+    bool textbtnclick1, shieldbool;
     public GameObject[] enemycars;
     public bool soundbool;
     #region Button manages
@@ -85,7 +85,7 @@ public class PlayerMovement : MonoBehaviour
     }
     /// <summary>
     /// Resumes at the base speed 0.2, so any speed-up gained before pausing is not applied until
-    /// the non-boost branch in Update sets 0.2 plus tilespeed1 again.
+    /// the non-boost branch in Update sets 0.2 plus addedTilespeed again.
     /// </summary>
     public void ResumeClick()
     {
@@ -282,7 +282,7 @@ public class PlayerMovement : MonoBehaviour
                 {
                     // Not applied before the run starts or while paused, so the prompt and pause
                     // screens keep the road still.
-                    TileManager.Tilespeed = 0.2f + tilespeed1;
+                    TileManager.Tilespeed = 0.2f + addedTilespeed;
                 }
             }
             else
@@ -301,9 +301,9 @@ public class PlayerMovement : MonoBehaviour
         //Condtion to the after play the game or execting play condition
         if (textbuttonclick == true && gameOver.GetComponent<Canvas>().enabled == false && ResumeMenu.GetComponent<Canvas>().enabled == false)
         {
-            // Each Dcounter adds one metre if the road is moving, so distance grows by one per
-            // frame, not per second.
-            StartCoroutine(Dcounter(1));//Coroutine preforming condition to Distnaec summation
+            // Each DistanceCounter adds one metre if the road is moving, so distance grows by one
+            // per frame, not per second.
+            StartCoroutine(DistanceCounter(1));//Coroutine preforming condition to Distnaec summation
             StartCoroutine(startspeedtextdelay());
             //Condition to speed up the player preforming
             if (speedstartdelay && timerStamp <= Time.time)
@@ -312,9 +312,9 @@ public class PlayerMovement : MonoBehaviour
                 speedstartdelay = true;
                 TileManager.Tilespeed = 0.2f;
 
-                tilespeed1 += 0.02f;
+                addedTilespeed += 0.02f;
 
-                TileManager.Tilespeed += tilespeed1;
+                TileManager.Tilespeed += addedTilespeed;
                 StartCoroutine(speeduptextdelay());
                 timerStamp = delay + Time.time;
             }
@@ -344,10 +344,10 @@ public class PlayerMovement : MonoBehaviour
     #region TriggersPreforming
     private void OnTriggerEnter(Collider other)
     {
-        // A shield absorbs one enemy hit; powerbool holds it until that hit.
+        // A shield absorbs one enemy hit; shieldbool holds it until that hit.
         if (other.tag == "Shield")
         {
-            powerbool = true;
+            shieldbool = true;
             Player.GetComponent<AudioSource>().PlayOneShot(powerupsound, 1);
             Destroy(other.gameObject);
             Shieldimg.GetComponent<Image>().enabled = true;
@@ -374,7 +374,7 @@ public class PlayerMovement : MonoBehaviour
 
             // A shielded hit flashes the car, keeps the current speed, and makes the car pass
             // through enemies for 4 seconds.
-            if (powerbool == true)
+            if (shieldbool == true)
             {
                 //For to control the looping and number of loop by tile speed
                 for (int i = 0; i <= 10; i += Mathf.FloorToInt(Time.deltaTime) / 20, i++)
@@ -387,7 +387,7 @@ public class PlayerMovement : MonoBehaviour
                 //Condition for boosting buton sill clicked and booster enebled
                 else if (buttonClick == false)
                 {
-                    TileManager.Tilespeed = 0.2f + tilespeed1;
+                    TileManager.Tilespeed = 0.2f + addedTilespeed;
                 }
 
                 // Trigger mode lets the car pass through enemy cars until PlayerCollider resets
@@ -395,7 +395,7 @@ public class PlayerMovement : MonoBehaviour
                 Player.GetComponent<BoxCollider>().isTrigger = true;
                 StartCoroutine(PlayerCollider());
                 Shieldimg.GetComponent<Image>().enabled = false;
-                powerbool = false;
+                shieldbool = false;
             }
             else
             {
@@ -447,7 +447,7 @@ public class PlayerMovement : MonoBehaviour
     /// With count 1 this adds one metre if the road moves; 1 / count is integer division, so the
     /// wait is 1 second only for count 1 and 0 for larger counts.
     /// </summary>
-    IEnumerator Dcounter(int count)
+    IEnumerator DistanceCounter(int count)
     {
         for (int i = 0; i < count; i++)
         {
